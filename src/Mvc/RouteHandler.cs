@@ -1,0 +1,17 @@
+using System.Web;
+using System.Web.Routing;
+
+namespace Mvc
+{
+    public class RouteHandler : IRouteHandler
+    {
+        /// <summary>
+        /// Builds a new handler per request; the request context is not passed on.
+        /// </summary>
+        public IHttpHandler GetHttpHandler(RequestContext requestContext)
+        {
+            MvcHandler handler = new MvcHandler();
+            return handler;
+        }
+    }
+}
