@@ -16,7 +16,7 @@ public class Bootstrap
         mvc.Route.Add(new StaticRoute("about.html", "default", "index", "about"));
         mvc.Route.Add(new StaticRoute("contactus.html", "default", "index", "contactus"));
 
-        mvc.TemplateEngine = new TemplateView(context.Server.MapPath("Application/"));
+        mvc.TemplateEngine = new TemplateView(context.Server.MapPath("~/Application/"));
         // False keeps failures on the error fallback path instead of throwing.
         mvc.DebugController = false;
 

@@ -23,8 +23,8 @@ namespace Mvc.View
         public string Path
         {
             get { return _path; }
-            // Outer slashes are dropped and one added, so "/site/" becomes "site/".
-            set { _path = value.Trim(new char[] { '/' }) + "/"; }
+            // Trailing slashes are dropped and one added, so "/site//" becomes "/site/".
+            set { _path = value.TrimEnd(new char[] { '/' }) + "/"; }
         }
 
         public override string Render()

@@ -1,0 +1,1 @@
+<%@ Application Inherits="TinyMVC.Global" Language="C#" %>
