@@ -98,7 +98,13 @@ namespace TinyMVC.Tests
         public void ContactForm()
         {
             Assert.Contains("name=\"full_name\"", Get("contactus.html", HttpStatusCode.OK));
-            Assert.Contains("Thank you for your message", Post("full_name", "Ann", "email", "ann@example.com", "message", "Hello"));
+            Assert.Contains("<p class='success'>Thank you for your message. We will try to respond within 48 hours.</p>", Post("full_name", "Ann", "email", "ann@example.com", "message", "Hello"));
+        }
+
+        [Fact]
+        public void ContactFormRequiresEveryField()
+        {
+            Assert.Contains("All fields are required.", Post("full_name", "", "message", "Hello"));
         }
 
         [Fact]

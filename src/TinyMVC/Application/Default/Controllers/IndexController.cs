@@ -1,3 +1,4 @@
+using System;
 using Mvc;
 
 namespace TinyMVC.Application.Default.Controllers
@@ -24,9 +25,6 @@ namespace TinyMVC.Application.Default.Controllers
             return View();
         }
 
-        /// <summary>
-        /// Fields absent from the post give null, not "", so they are not caught by this check.
-        /// </summary>
         public string Contactus()
         {
             if (Request.IsPost)
@@ -35,14 +33,14 @@ namespace TinyMVC.Application.Default.Controllers
                 string email = Request.Post("email");
                 string message = Request.Post("message");
 
-                if (fullName == "" || email == "" || message == "")
+                if (String.IsNullOrEmpty(fullName) || String.IsNullOrEmpty(email) || String.IsNullOrEmpty(message))
                 {
                     // The message holds markup, inserted unescaped by the template engine.
                     ViewData["message"] = "<p class='error'>All fields are required.</p>";
                 }
                 else
                 {
-                    ViewData["message"] = "<p class='success'>Thank you for your message. We will try to respond within 48 hours.</h3>";
+                    ViewData["message"] = "<p class='success'>Thank you for your message. We will try to respond within 48 hours.</p>";
                 }
             }
 
