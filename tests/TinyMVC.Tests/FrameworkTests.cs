@@ -73,9 +73,10 @@ namespace TinyMVC.Tests
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(path + "/Default/Views/Index");
-            File.WriteAllText(path + "/Default/Views/Index/Index.tpl", "<h1>{@title}</h1>{@unknown}");
+            File.WriteAllText(path + "/Default/Views/Index/Index.tpl", "<h1>{@title}</h1>{@unknown}{@none}");
             var view = new TemplateView(path + "/") { Module = "Default", Controller = "Index", Action = "Index" };
             view.ViewData["title"] = "Prices";
+            view.ViewData["none"] = null;
 
             try
             {

@@ -23,7 +23,7 @@ namespace Mvc.Route
             string url = Request.Url.PathAndQuery.Trim(new char[] { '/' });
 
             // The query is cut off so it never becomes part of an action name.
-            int pos = url.LastIndexOf('?');
+            int pos = url.IndexOf('?');
 
             if (pos > -1)
             {

@@ -53,7 +53,7 @@ namespace Mvc.View
 
                         if (ViewData.ContainsKey(viewVariable))
                         {
-                            string viewData = ViewData[viewVariable].ToString();
+                            string viewData = Convert.ToString(ViewData[viewVariable]);
                             htmlContent = htmlContent.Replace(tplVariable, viewData);
                         }
                         else
