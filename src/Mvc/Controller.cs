@@ -15,7 +15,7 @@ namespace Mvc
     public abstract class Controller
     {
         private HttpRequest _request = null;
-        private HttpResponse _resposne = null;
+        private HttpResponse _response = null;
         private TemplateEngine _templateEngine = null;
         private Dictionary<string, object> _viewData = new Dictionary<string, object>();
         private Dictionary<string, object> _appData;
@@ -50,8 +50,8 @@ namespace Mvc
 
         public HttpResponse Response
         {
-            get { return _resposne; }
-            set { _resposne = value; }
+            get { return _response; }
+            set { _response = value; }
         }
 
         public TemplateEngine TemplateEngine
