@@ -10,8 +10,7 @@ namespace Mvc
         /// </summary>
         public IHttpHandler GetHttpHandler(RequestContext requestContext)
         {
-            MvcHandler handler = new MvcHandler();
-            return handler;
+            return new MvcHandler();
         }
     }
 }
